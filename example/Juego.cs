@@ -11,6 +11,8 @@ public static class Juego
 {
     public static GameObject nave, camara, obstaculo, fxColision, menuPause;
     public static ParticleSystem particulasMotor, particulasExito;
+    // The stand-in ad service's game ID; a real build takes the ads account's.
+    const string idJuegoAnuncios = "1000000";
 
     public static void Iniciar()
     {
@@ -47,6 +49,8 @@ public static class Juego
         Host.SetField(nave.GetComponent<ColisionesControl>(), "MenuPause", menuPause);
         Host.SetField(anuncios.GetComponent<Intersticial>(), "secuenciaFinalJuego", nave);
         Host.SetField(anuncios.GetComponent<Recompensado>(), "funcionReinicio", nave);
+        Host.SetField(anuncios.GetComponent<Intersticial>(), "gameID", idJuegoAnuncios);
+        Host.SetField(anuncios.GetComponent<Recompensado>(), "gameID", idJuegoAnuncios);
     }
 
     public static void Ejecutar(string linea)

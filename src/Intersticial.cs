@@ -5,6 +5,7 @@ public class Intersticial : MonoBehaviour
 {
 
     string placementID = "video";
+    [SerializeField] private string gameID;
 
     [SerializeField] private GameObject secuenciaFinalJuego;
 
@@ -15,7 +16,7 @@ public class Intersticial : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Advertisement.Initialize(placementID);
+        Advertisement.Initialize(gameID);
 
         // secuenciaFinalJuego must carry a ColisionesControl, or the result callback has nothing
         // to call.
@@ -28,8 +29,8 @@ public class Intersticial : MonoBehaviour
         options.resultCallback = HandleShowResult;
        
         
-        // When no ad is ready, nothing is shown and no callback runs, so SecuenciaMuerte is not
-        // reached.
+        // When no ad is ready, nothing is shown and no callback runs, so SecuenciaMuerte is called
+        // here.
         if(Advertisement.IsReady(placementID))
         {
             Advertisement.Show(placementID, options);
@@ -38,6 +39,7 @@ public class Intersticial : MonoBehaviour
         else
         {
             print("El Intersticial aun no esta listo.");
+            menuPrincipal.SecuenciaMuerte();
         }
 
     }

@@ -4,6 +4,7 @@ using UnityEngine.Advertisements;
 public class Recompensado : MonoBehaviour
 {
     string placementID = "rewardedVideo";
+    [SerializeField] private string gameID;
     [SerializeField] private GameObject funcionReinicio;
 
     private ColisionesControl  reinicio;
@@ -13,7 +14,7 @@ public class Recompensado : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Advertisement.Initialize(placementID);
+        Advertisement.Initialize(gameID);
 
         // funcionReinicio must carry a ColisionesControl for the reload to work.
         reinicio = funcionReinicio.GetComponent<ColisionesControl>();

@@ -22,7 +22,8 @@ public static class Advertisement
 
     public static void Initialize(string gameId)
     {
-        isInitialized = true;
+        // A game ID is the ads account's number; a placement name is not one.
+        isInitialized = long.TryParse(gameId, out _);
     }
 
     public static bool IsReady(string placementId)

@@ -110,14 +110,14 @@ public class JuegoTests
     }
 
     [Theory]
-    [InlineData("Finished")]
-    [InlineData("Skipped")]
-    [InlineData("Failed")]
-    public void IntersticialOcultaLaPausaYVuelveAlInicio(string resultado)
+    [InlineData("Finished", true)]
+    [InlineData("Skipped", true)]
+    [InlineData("Failed", true)]
+    [InlineData("Finished", false)]
+    public void IntersticialOcultaLaPausaYVuelveAlInicio(string resultado, bool listo)
     {
-        Jugar("inicio", "intersticial");
-        Assert.Equal(1, Escena);
-        Jugar("frames 1", "choque Roca", "anuncio " + resultado);
+        Jugar("inicio", "frames 1", "choque Roca", "anuncio " + resultado);
+        UnityEngine.Advertisements.Advertisement.isInitialized = listo;
         GameObject menu = Juego.menuPause;
         Jugar("intersticial");
         Assert.False(menu.activeSelf);
