@@ -36,11 +36,11 @@ public class ControlMovimiento : MonoBehaviour
        
        if(ControlesActivos)
        { 
-            NewMethod();
+            ProcesarControles();
         }
     }
 
-    private void NewMethod()
+    private void ProcesarControles()
     {
         // Once the goal is reached, input is ignored so thrust can't disturb the success sequence.
         if(!SubiendoNivel)
