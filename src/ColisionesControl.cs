@@ -15,9 +15,7 @@ public class ColisionesControl : MonoBehaviour
         // ignored.
         if(estadoJugando)
         {
-            string etiqueta;
-            etiqueta = collision.gameObject.tag;
-            switch(etiqueta)
+            switch(collision.gameObject.tag)
             {
                 case "Friendly":
                 break;

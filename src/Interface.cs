@@ -9,10 +9,6 @@ public class Interface : MonoBehaviour
     /// </summary>
     public void PantallaInicio()
     {
-        int indice;
-
-        indice = 1;
-
-        SceneManager.LoadScene(indice);
+        SceneManager.LoadScene(1);
     }
 }
