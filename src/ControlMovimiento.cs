@@ -53,7 +53,7 @@ public class ControlMovimiento : MonoBehaviour
             rigidBody.angularVelocity = Vector3.zero;   //  Evitar bug pseudofisicas
             
             //   Derecha/Izquierda
-            transform.Rotate(-Vector3.left*(Input.GetAxis("Horizontal")+Input.acceleration.x*1)*AceleracionRotacion*Time.deltaTime); 
+            transform.Rotate(-Vector3.left*(Input.GetAxis("Horizontal")+Input.acceleration.x)*AceleracionRotacion*Time.deltaTime); 
 
              //  Arriba/Abajo 
             if(botonImpulso.Pressed || Input.GetAxis("Vertical") > 0)                                                             //Arriba
